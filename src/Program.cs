@@ -1,0 +1,12 @@
+namespace DroppCreator {
+  using System;
+  using System.Windows.Forms;
+
+  static class Program {
+
+    [STAThread]
+    static void Main() {
+      Application.Run(new MainForm());
+    }
+  }
+}

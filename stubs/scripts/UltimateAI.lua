@@ -1,0 +1,1 @@
+-- Stand-in for the in-game library module "UltimateAI", which cannot be had here; not the real one.

@@ -1,0 +1,1 @@
+-- Stand-in for the in-game library module "hotkeys", which cannot be had here; not the real one.
