@@ -208,6 +208,7 @@ namespace DroppCreator.Tests {
       String missions = Path.Combine(game, "data_win", "missions");
       TextBox group = get<TextBox>("textBoxGroup");
       TextBox name = get<TextBox>("textBoxName");
+      get<FolderBrowserDialog>("folderBrowser").SelectedPath = output;
 
       name.Text = "M";
       set("ofpdir", game);
