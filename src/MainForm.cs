@@ -135,7 +135,7 @@ namespace DroppCreator {
     /// Running counters for new markers. Each injected library script takes the next
     /// SerializationID and sits 1000 units lower in Y. Example: with no boxes ticked, logger gets 1
     /// at Y -15000, utils 2 at -14000, DROPP 3 at -13000, the mission script 4, levelScript 5 and
-    /// player 6.
+    /// player 6. Each Generate starts them over.
     /// </summary>
     int id = 1;
     int x = 100;
@@ -172,6 +172,9 @@ namespace DroppCreator {
       document.Load(coreMssn);
       // addScripts runs before levelScript and player are renumbered. The library scripts
       // therefore take the lowest IDs, and those two take the next free ones.
+      id = 1;
+      x = 100;
+      y = -15000;
       updateGroup(document);
       addScripts(document);
       XmlElement root = document.DocumentElement;

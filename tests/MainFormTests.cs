@@ -201,6 +201,11 @@ namespace DroppCreator.Tests {
       Assert.Contains("MISSION_DIR = \"./data_win/missions/Mission Editor/M\"", script.InnerText);
       Assert.Contains("--MISSION_DIR = \"./data_win/missions/G/M\"", script.InnerText);
       Assert.Contains("function Num0()", script.InnerText);
+
+      get<TextBox>("textBoxName").Text = "N";
+      click("buttonGenerate_Click", DialogResult.OK, DialogResult.OK);
+      Assert.Equal(markers.Select(m => m.GetAttribute("SerializationID") + " " + m.GetAttribute("Y")),
+          markersById(Path.Combine(output, "N.mssn")).Select(m => m.GetAttribute("SerializationID") + " " + m.GetAttribute("Y")));
     }
 
     [Fact]
