@@ -137,9 +137,9 @@ namespace DroppCreator {
     /// at Y -15000, utils 2 at -14000, DROPP 3 at -13000, the mission script 4, levelScript 5 and
     /// player 6. Each Generate starts them over.
     /// </summary>
-    int id = 1;
+    int id;
     int x = 100;
-    int y = -15000;
+    int y;
 
     void buttonGenerate_Click(object sender, EventArgs e) {
       if (!Directory.Exists(scriptsPath)) {
@@ -170,11 +170,10 @@ namespace DroppCreator {
       }
       XmlDocument document = new XmlDocument();
       document.Load(coreMssn);
+      id = 1;
+      y = -15000;
       // addScripts runs before levelScript and player are renumbered. The library scripts
       // therefore take the lowest IDs, and those two take the next free ones.
-      id = 1;
-      x = 100;
-      y = -15000;
       updateGroup(document);
       addScripts(document);
       XmlElement root = document.DocumentElement;
